@@ -239,7 +239,7 @@ namespace csv2xml
       }
       shop.Add(offers);
       ymlCatalog.Add(shop);
-      ymlCatalog.Save(xmlFilePath + $"\\{salesTermsFileName}");
+      ymlCatalog.Save(Path.Combine(xmlFilePath, salesTermsFileName));
       MessageBox.Show($"Файл {salesTermsFileName} создан", MainForm.messageBoxTitle);
     }
 
@@ -285,7 +285,7 @@ namespace csv2xml
       }
       shop.Add(offers);
       ymlCatalog.Add(shop);
-      ymlCatalog.Save(xmlFilePath + $"\\{catalogFileName}");
+      ymlCatalog.Save(Path.Combine(xmlFilePath, catalogFileName));
       MessageBox.Show($"Файл {catalogFileName} создан", MainForm.messageBoxTitle);
     }
 
