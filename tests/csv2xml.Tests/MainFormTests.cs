@@ -41,15 +41,18 @@ namespace csv2xml.Tests
       {
         string csv = Path.Combine(Ui.TempDir(), "products.csv");
         File.WriteAllText(csv, "");
+        string filter = null;
         using (MainForm form = Ui.Show())
         {
           Ui.Run(() => Ui.Get<Button>(form, "selectCsvFileBtn").PerformClick(), () => true, dialog =>
           {
+            // Mono's file dialog: the "Files of type" box, then the "File name" box
             ComboBox[] boxes = dialog.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ToArray();
-            Assert.Contains(boxes, c => c.Text == "csv files (*.csv)");
-            boxes.Single(c => c.Text == "").Text = csv;
+            filter = boxes[0].Text;
+            boxes[1].Text = csv;
             dialog.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
           });
+          Assert.Equal("csv files (*.csv)", filter);
           Assert.Equal(csv, Ui.Get<TextBox>(form, "csvFilePath").Text);
         }
       });
