@@ -15,21 +15,23 @@ namespace csv2xml.Tests
       Ui.Do(() =>
       {
         string seen = null;
-        var timer = new Timer { Interval = 50 };
-        timer.Tick += (s, e) =>
+        using (var timer = new Timer { Interval = 50 })
         {
-          MainForm form = Application.OpenForms.OfType<MainForm>().FirstOrDefault();
-          if (form == null || !form.Visible)
+          timer.Tick += (s, e) =>
           {
-            return;
-          }
-          timer.Stop();
-          seen = $"{form.Text} {form.Icon.Width}x{form.Icon.Height} | " + string.Join(" | ", form.Controls.Cast<Control>().Reverse()
-            .Select(c => c is RadioButton r ? $"{r.Text} {r.Checked}" : c.Text));
-          form.Close();
-        };
-        timer.Start();
-        typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            MainForm form = Application.OpenForms.OfType<MainForm>().FirstOrDefault();
+            if (form == null || !form.Visible)
+            {
+              return;
+            }
+            timer.Stop();
+            seen = $"{form.Text} {form.Icon.Width}x{form.Icon.Height} | " + string.Join(" | ", form.Controls.Cast<Control>().Reverse()
+              .Select(c => c is RadioButton r ? $"{r.Text} {r.Checked}" : c.Text));
+            form.Close();
+          };
+          timer.Start();
+          typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+        }
         Assert.Equal("csv2xml ver. 1.0 16x16 |  | Открыть csv | Создать xml | Цены и количество True | Каталог товаров False", seen);
       });
     }

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace csv2xml.Tests
 {
-  // Drives the program's windows from the test thread as a user would.
+  // Drives the program's windows as a user would.
   static class Ui
   {
     // Mono posts every WindowsFormsSynchronizationContext to the thread that made the first one,
