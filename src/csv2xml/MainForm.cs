@@ -140,16 +140,17 @@ namespace csv2xml
             using (var csv = new CsvReader(reader, csvConfig, false))
             {
 
+              string xmlFilePath = Path.GetDirectoryName(csvFilePath.Text);
+              bool salesTermsFileChecked = SalesTermsFileRadioButton.Checked, catalogFileChecked = CatalogFileКadioButton.Checked;
               await Task.Run(() =>
               {
                 var data = csv.GetRecords<GetCSV.CSVFields>();
-                string xmlFilePath = Path.GetDirectoryName(csvFilePath.Text);
-                if (SalesTermsFileRadioButton.Checked == true)
+                if (salesTermsFileChecked == true)
                 {
                   SalesTermsFile(data, xmlFilePath);
                   return;
                 }
-                if (CatalogFileКadioButton.Checked == true)
+                if (catalogFileChecked == true)
                 {
                   CatalogFile(data, xmlFilePath);
                   return;
