@@ -33,7 +33,7 @@ namespace csv2xml
         this.selectCsvFileBtn = new System.Windows.Forms.Button();
         this.csv2xmlBtn = new System.Windows.Forms.Button();
         this.SalesTermsFileRadioButton = new System.Windows.Forms.RadioButton();
-        this.CatalogFileКadioButton = new System.Windows.Forms.RadioButton();
+        this.CatalogFileRadioButton = new System.Windows.Forms.RadioButton();
         this.SuspendLayout();
         // 
         // csvFilePath
@@ -77,15 +77,15 @@ namespace csv2xml
         this.SalesTermsFileRadioButton.Text = "Цены и количество";
         this.SalesTermsFileRadioButton.UseVisualStyleBackColor = true;
         // 
-        // CatalogFileКadioButton
+        // CatalogFileRadioButton
         // 
-        this.CatalogFileКadioButton.AutoSize = true;
-        this.CatalogFileКadioButton.Location = new System.Drawing.Point(142, 38);
-        this.CatalogFileКadioButton.Name = "CatalogFileКadioButton";
-        this.CatalogFileКadioButton.Size = new System.Drawing.Size(110, 17);
-        this.CatalogFileКadioButton.TabIndex = 7;
-        this.CatalogFileКadioButton.Text = "Каталог товаров";
-        this.CatalogFileКadioButton.UseVisualStyleBackColor = true;
+        this.CatalogFileRadioButton.AutoSize = true;
+        this.CatalogFileRadioButton.Location = new System.Drawing.Point(142, 38);
+        this.CatalogFileRadioButton.Name = "CatalogFileRadioButton";
+        this.CatalogFileRadioButton.Size = new System.Drawing.Size(110, 17);
+        this.CatalogFileRadioButton.TabIndex = 7;
+        this.CatalogFileRadioButton.Text = "Каталог товаров";
+        this.CatalogFileRadioButton.UseVisualStyleBackColor = true;
         // 
         // MainForm
         // 
@@ -93,7 +93,7 @@ namespace csv2xml
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.ClientSize = new System.Drawing.Size(362, 95);
-        this.Controls.Add(this.CatalogFileКadioButton);
+        this.Controls.Add(this.CatalogFileRadioButton);
         this.Controls.Add(this.SalesTermsFileRadioButton);
         this.Controls.Add(this.csv2xmlBtn);
         this.Controls.Add(this.selectCsvFileBtn);
@@ -119,6 +119,6 @@ namespace csv2xml
     private System.Windows.Forms.Button selectCsvFileBtn;
     private System.Windows.Forms.Button csv2xmlBtn;
     private System.Windows.Forms.RadioButton SalesTermsFileRadioButton;
-    private System.Windows.Forms.RadioButton CatalogFileКadioButton;
+    private System.Windows.Forms.RadioButton CatalogFileRadioButton;
   }
 }

@@ -71,7 +71,7 @@ namespace csv2xml
       {
         return CheckFile(file);
       }
-      if (CatalogFileКadioButton.Checked == true)
+      if (CatalogFileRadioButton.Checked == true)
       {
         return CheckFile(file);
       }
@@ -141,7 +141,7 @@ namespace csv2xml
             {
 
               string xmlFilePath = Path.GetDirectoryName(csvFilePath.Text);
-              bool salesTermsFileChecked = SalesTermsFileRadioButton.Checked, catalogFileChecked = CatalogFileКadioButton.Checked;
+              bool salesTermsFileChecked = SalesTermsFileRadioButton.Checked, catalogFileChecked = CatalogFileRadioButton.Checked;
               await Task.Run(() =>
               {
                 var data = csv.GetRecords<GetCSV.CSVFields>();
@@ -299,7 +299,7 @@ namespace csv2xml
         {
           return $"{path}\\{MainForm.salesTermsFileName}";
         }
-        else if (CatalogFileКadioButton.Checked == true)
+        else if (CatalogFileRadioButton.Checked == true)
         {
           return $"{path}\\{catalogFileName}";
         }

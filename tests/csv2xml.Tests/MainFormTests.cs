@@ -115,7 +115,7 @@ namespace csv2xml.Tests
       using (MainForm form = Ui.Show())
       {
         Ui.Get<TextBox>(form, "csvFilePath").Text = csv;
-        Ui.Get<RadioButton>(form, catalog ? "CatalogFileКadioButton" : "SalesTermsFileRadioButton").Checked = true;
+        Ui.Get<RadioButton>(form, catalog ? "CatalogFileRadioButton" : "SalesTermsFileRadioButton").Checked = true;
         Button button = Ui.Get<Button>(form, "csv2xmlBtn");
         return Ui.Messages(() => button.PerformClick(), () => button.Enabled).ToArray();
       }
