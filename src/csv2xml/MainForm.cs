@@ -30,7 +30,7 @@ namespace csv2xml
     public const string shopCompany = "ООО «Пример»";
     public const string shopURL = "https://shop.example/";
     public const string searchURL = "https://shop.example/search?keyword=";
-    public const string shopeEmail = "info@shop.example";
+    public const string shopEmail = "info@shop.example";
     public const string agency = "Канцтовары для дома и офиса";
     public const string offerCommentLifeDays = "Использовать аккуратно";
     public const string offerCommentWarranty = "Гарантия не распространяется на механические повреждения";
@@ -184,7 +184,7 @@ namespace csv2xml
       return r.Match(str).Value;
     }
 
-    private string ClenPrice(string str)
+    private string CleanPrice(string str)
     {
       Regex r = new Regex(@"\s+");
       return r.Replace(str, "");
@@ -199,7 +199,7 @@ namespace csv2xml
           new XElement("platform", platform),
           new XElement("version", version),
           new XElement("agency", agency),
-          new XElement("email", shopeEmail),
+          new XElement("email", shopEmail),
           new XElement("delivery-options", new XElement("option",
           new XAttribute("cost", ""),
           new XAttribute("days", "4"),
@@ -217,7 +217,7 @@ namespace csv2xml
         offers.Add(new XElement("offer",
           new XAttribute("id", item.Product_id),
           new XElement("url",  searchURL + GetBarCodeFromName(item.Name)),
-          new XElement("price", ClenPrice(item.Price)),
+          new XElement("price", CleanPrice(item.Price)),
           new XElement("oldprice", ""),
           new XElement("enable_auto_discounts", manufacturerWarranty),
           new XElement("currencyId", currencyId),
@@ -255,7 +255,7 @@ namespace csv2xml
           new XElement("platform", platform),
           new XElement("version", version),
           new XElement("agency", agency),
-          new XElement("email", shopeEmail),
+          new XElement("email", shopEmail),
           new XElement("categories",
             new XElement("category",
             new XAttribute("id", "1"),data.FirstOrDefault()?.Category1)
