@@ -107,14 +107,8 @@ namespace csv2xml
 
     public string ConvertToUTF8(string text)
     {
-      System.Text.Encoding utf8 = Encoding.UTF8;
-      Encoding defaultEncoding = Encoding.Default;
-
-      byte[] utf8Bytes = defaultEncoding.GetBytes(text);
-
-      string realEncoded = utf8.GetString(utf8Bytes);
-
-      return realEncoded;
+      byte[] utf8Bytes = Encoding.Default.GetBytes(text);
+      return Encoding.UTF8.GetString(utf8Bytes);
     }
     private async void CsvRead()
     {
